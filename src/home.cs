@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class home : MonoBehaviour {
+	public static bool isjoystick;
+}
