@@ -86,6 +86,7 @@ public static class Player
 				throw new ArgumentException("No scene named " + w[1]);
 			Application.LoadLevel(w[1]);
 			Frame();
+			Frame();
 			break;
 		case "show":
 			Show(Named(w[1]));

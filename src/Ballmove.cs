@@ -60,6 +60,8 @@ public class Ballmove : MonoBehaviour
 		controller.transform.position=new Vector3(0,0,1f);
 		GameObject.Find("Jump").transform.position=new Vector3(0.22f,0.15f,-8f);
 		GameObject.Find("Jump").guiTexture.texture=Resources.Load("Jump") as Texture2D;
+		// The ball chosen in the menu.
+		renderer.material.mainTexture=Resources.Load("Ball"+Menu.ballnumber) as Texture2D;
 
 		// The rating prompts appear on entering levels 4 and 5, after the player has cleared
 		// levels 3 and 4.

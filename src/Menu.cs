@@ -42,6 +42,9 @@ public class Menu : MonoBehaviour {
 		showedtimes ++;
 		audio.Play();
 
+		// A first start has no count yet; level 1 is always open.
+		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == 0)
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
 		
 		for (int i =1; i <= 10; i++) {
 			if(i <= PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)){

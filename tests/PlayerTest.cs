@@ -24,6 +24,11 @@ public abstract class PlayerTest
 			Player.Run(line);
 	}
 
+	protected static float X(string name)
+	{
+		return GameObject.Find(name).transform.position.x;
+	}
+
 	protected int Logged(string text)
 	{
 		return log.ToString().Split('\n').Count(line => line.Contains(text));
