@@ -26,7 +26,7 @@ public class ArrowPanelAnimation : MonoBehaviour
 			{
 			offset*=-1.0f;
 			}
-			renderer.materials[indexValue].mainTextureOffset=new Vector2(renderer.material.mainTextureOffset.x,offset);
+			renderer.materials[indexValue].mainTextureOffset=new Vector2(renderer.materials[indexValue].mainTextureOffset.x,offset);
 			if(offset>=10f|| offset<=-10f)
 			{
 			offset=0;
@@ -39,7 +39,7 @@ public class ArrowPanelAnimation : MonoBehaviour
 			{
 			offset*=-1.0f;
 			}
-			renderer.materials[indexValue].mainTextureOffset=new Vector2(offset,renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset=new Vector2(offset,renderer.materials[indexValue].mainTextureOffset.y);
 			if(offset>=10f|| offset<=-10f)
 			{
 			offset=0;
