@@ -153,10 +153,11 @@ public static class Player
 		if (o.guiText != null)
 			s += ", text " + o.guiText.text + ", font size " + o.guiText.fontSize + ", font " + Name(o.guiText.font);
 		if (o.renderer != null)
+		{
 			foreach (Material m in o.renderer.materials)
 				s += ", material texture " + Name(m.mainTexture) + " offset " + m.mainTextureOffset;
-		if (o.renderer != null)
 			s += ", visible " + o.renderer.enabled;
+		}
 		if (o.rigidbody != null)
 			s += ", force " + o.rigidbody.force + ", kinematic " + o.rigidbody.isKinematic;
 		if (o.audio != null)
