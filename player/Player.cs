@@ -73,7 +73,9 @@ public static class Player
 			break;
 		case "trigger":
 			GameObject piece = Piece(w[1]);
-			Named("Ball").SendMessage("OnTriggerEnter", piece.GetComponent<Collider>() ?? piece.AddComponent<Collider>());
+			Collider collider = piece.GetComponent<Collider>() ?? piece.AddComponent<Collider>();
+			if (collider.enabled)
+				Named("Ball").SendMessage("OnTriggerEnter", collider);
 			break;
 		case "collide":
 			Named("Ball").SendMessage("OnCollisionEnter", new Collision { gameObject = Piece(w[1]) });

@@ -17,8 +17,8 @@ public class ArrowPanelAnimation : MonoBehaviour
 	/// or ToLeft reverse the direction.
 	/// </summary>
 	void FixedUpdate(){
-		// Grows with game time, e.g. AnimationSpeed 2 after 3 s gives 6.
-		offset=Time.time*AnimationSpeed;
+		// Grows with game time and wraps at 10, e.g. AnimationSpeed 2 after 3 s gives 6.
+		offset=Time.time*AnimationSpeed%10f;
 			
 		if (front) 
 		{

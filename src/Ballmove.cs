@@ -361,6 +361,7 @@ public class Ballmove : MonoBehaviour
 		{
 			GameObject part=(GameObject)Instantiate(coinparticle,col.gameObject.transform.position,Quaternion.identity);
 			col.gameObject.transform.renderer.enabled=false;
+			col.enabled=false;
 			
 			GetComponent<AudioSource>().clip=Coinsound;
 			GetComponent<AudioSource>().PlayOneShot(Coinsound);

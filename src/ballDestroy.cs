@@ -6,6 +6,7 @@ public class ballDestroy : MonoBehaviour {
     private int score;
 	// Use this for initialization
 	void Start () {
+        level=int.Parse(Application.loadedLevelName.Substring(5));
         if (level == 2)
         {
             giveScore = 20;

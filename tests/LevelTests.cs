@@ -200,18 +200,18 @@ public class LevelTests : PlayerTest
 		ArrowPanelAnimation arrows = GameObject.Find("Arrowpanel").GetComponent<ArrowPanelAnimation>();
 		Material[] materials = arrows.renderer.materials;
 		Run("wait 0.5");
-		Assert.Equal(new Vector2(.5f, Time.time), materials[1].mainTextureOffset);
+		Assert.Equal(new Vector2(.5f, Time.time % 10f), materials[1].mainTextureOffset);
 		Assert.Equal(Vector2.zero, materials[0].mainTextureOffset);
 
 		float v = materials[1].mainTextureOffset.y;
 		arrows.front = false;
 		arrows.ToLeft = true;
 		Run("wait 0.1");
-		Assert.Equal(new Vector2(-Time.time, v), materials[1].mainTextureOffset);
+		Assert.Equal(new Vector2(-(Time.time % 10f), v), materials[1].mainTextureOffset);
 	}
 
 	[Fact]
-	public void ScoreOnDestroyAddsTenToTheScore()
+	public void ScoreOnDestroyAddsTenToTheScoreAndTwentyInLevelTwo()
 	{
 		Play("Level1");
 		GameObject.Find("Ball").AddComponent<ballDestroy>();
@@ -220,5 +220,11 @@ public class LevelTests : PlayerTest
 		GameObject.Find("Ball").SendMessage("ScoreOnDestroy");
 		Assert.Equal(score + 10, ScoreManager.score);
 		Assert.Equal(10, PlayerPrefs.GetInt("Score"));
+
+		Play("Level2");
+		GameObject.Find("Ball").AddComponent<ballDestroy>();
+		Run("wait 0.1");
+		GameObject.Find("Ball").SendMessage("ScoreOnDestroy");
+		Assert.Equal(30, PlayerPrefs.GetInt("Score"));
 	}
 }

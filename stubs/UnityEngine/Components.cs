@@ -58,7 +58,10 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip sound) { Debug.Log(name + " plays " + sound.name); }
 	}
 
-	public class Collider : Component { }
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
 
 	public class Collision
 	{
