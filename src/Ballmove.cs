@@ -28,7 +28,7 @@ public class Ballmove : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		Levelfailobj=(GameObject)GameObject.Find("Levelfail");
+		Levelfailobj=GameObject.Find("Levelfail");
 		Levelfailobj.gameObject.SetActive(false);
 	}
 	void Start ()
@@ -41,12 +41,12 @@ public class Ballmove : MonoBehaviour
 		levelcomplete=false;
 		coinscollected=0;
 		
-		levelcompleteparticle=(GameObject)GameObject.Find("Particles");
+		levelcompleteparticle=GameObject.Find("Particles");
 		levelcompleteparticle.SetActive(false);
-		crashparticle=(GameObject)GameObject.Find("Crashparticle");
-		coinparticle=(GameObject)GameObject.Find("Coinparticle");
+		crashparticle=GameObject.Find("Crashparticle");
+		coinparticle=GameObject.Find("Coinparticle");
 		
-		controller=(GameObject)GameObject.Find("Controllers");
+		controller=GameObject.Find("Controllers");
 		
 		
 		transform.localScale=new Vector3(1f,1f,1f);
@@ -103,12 +103,10 @@ public class Ballmove : MonoBehaviour
 		forward=Camera.main.transform.TransformDirection(Vector3.forward);
 		forward.y=0;
 		forward=forward.normalized;
-		forwardForce=new Vector3();
 		forwardForce=forward*Input.GetAxis("Vertical")*moveSpeed;         
 		right=Camera.main.transform.TransformDirection(Vector3.right);
 		right.y=0;
 		right=right.normalized;
-		rightForce=new Vector3();
 		rightForce=right*Input.GetAxis("Horizontal")*moveSpeed;
 		if(canJump&&Input.GetKeyDown(KeyCode.Space))
 		{

@@ -25,20 +25,20 @@ public class Levelcomplete : MonoBehaviour {
 		
 		// The staggered delays, from 1.2 to 1.89 seconds, bring the panel in before its texts.
 		iTween.MoveTo( GameObject.Find("Collectecoins").gameObject, iTween.Hash("x", 0.13, "time", 1f, "delay", 1.7, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Complete").gameObject, iTween.Hash("x", 0.13, "time", (float)0.9, "delay", 1.50, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Home").gameObject, iTween.Hash("x", 0.02, "time", (float)0.9, "delay", 1.35, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Moregames").gameObject, iTween.Hash("x", 0.07, "time", (float)0.9, "delay", 1.45, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("fbshare").gameObject, iTween.Hash("x",0.2707068, "time", (float)0.9, "delay", 1.45, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Complete").gameObject, iTween.Hash("x", 0.13, "time", 0.9f, "delay", 1.50, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Home").gameObject, iTween.Hash("x", 0.02, "time", 0.9f, "delay", 1.35, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Moregames").gameObject, iTween.Hash("x", 0.07, "time", 0.9f, "delay", 1.45, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("fbshare").gameObject, iTween.Hash("x",0.2707068, "time", 0.9f, "delay", 1.45, "easetype", "easeOutExpo"));
 		
 		
-		iTween.MoveTo( GameObject.Find("Levelbg").gameObject, iTween.Hash("x", 0.07, "time", (float)0.9, "delay", 1.20, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Levelscore").gameObject, iTween.Hash("x", 0.16, "time", (float)0.9, "delay", 1.8, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Totalcoins").gameObject, iTween.Hash("x", 0.16, "time", (float)0.9, "delay", 1.60, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Score").gameObject, iTween.Hash("x", 0.22, "time", (float)0.9, "delay", 1.85, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Collected").gameObject, iTween.Hash("x", 0.22, "time", (float)0.9, "delay", 1.87, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Total").gameObject, iTween.Hash("x", 0.22, "time", (float)0.9, "delay", 1.89, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Levelbg").gameObject, iTween.Hash("x", 0.07, "time", 0.9f, "delay", 1.20, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Levelscore").gameObject, iTween.Hash("x", 0.16, "time", 0.9f, "delay", 1.8, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Totalcoins").gameObject, iTween.Hash("x", 0.16, "time", 0.9f, "delay", 1.60, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Score").gameObject, iTween.Hash("x", 0.22, "time", 0.9f, "delay", 1.85, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Collected").gameObject, iTween.Hash("x", 0.22, "time", 0.9f, "delay", 1.87, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Total").gameObject, iTween.Hash("x", 0.22, "time", 0.9f, "delay", 1.89, "easetype", "easeOutExpo"));
 		
-		iTween.MoveTo( GameObject.Find("Next").gameObject, iTween.Hash("x", 0.4812961  , "time", (float)0.9, "delay", 1.89, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Next").gameObject, iTween.Hash("x", 0.4812961  , "time", 0.9f, "delay", 1.89, "easetype", "easeOutExpo"));
 		
 
 			// This adds the coins again every time this screen starts. Each coin is worth 100.

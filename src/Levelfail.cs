@@ -24,10 +24,10 @@ public class Levelfail : MonoBehaviour {
 		// before the 3-second pause.
 		iTween.MoveTo( GameObject.Find("Levelfailtext").gameObject, iTween.Hash("y", 0.62, "time", 1f, "delay", 1.3, "easetype", "easeOutExpo"));
 		iTween.MoveTo( GameObject.Find("Levelfailhome").gameObject, iTween.Hash("y", 0.5, "time", 1f, "delay", 1.7, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Levelfailbg").gameObject, iTween.Hash("y", 0.2, "time", (float)0.9, "delay", 1.5, "easetype", "easeOutExpo"));
-		iTween.MoveTo( GameObject.Find("Levelfailretry").gameObject, iTween.Hash("y", 0.50, "time", (float)0.9, "delay", (1.5), "easetype", "easeOutExpo","OnComplete","Pause"));
-		iTween.MoveTo( GameObject.Find("Levlfailmoregames").gameObject, iTween.Hash("y", 0.25, "time", (float)0.9, "delay", (1.5),  "easetype", "easeOutExpo","OnComplete","Pause"));
-		iTween.FadeTo( GameObject.Find("Screen").gameObject, iTween.Hash("alpha",(float)0.5, "time", (float)(0.5), "delay", (0.01), "easetype", "easeOutQuint"));
+		iTween.MoveTo( GameObject.Find("Levelfailbg").gameObject, iTween.Hash("y", 0.2, "time", 0.9f, "delay", 1.5, "easetype", "easeOutExpo"));
+		iTween.MoveTo( GameObject.Find("Levelfailretry").gameObject, iTween.Hash("y", 0.50, "time", 0.9f, "delay", 1.5, "easetype", "easeOutExpo","OnComplete","Pause"));
+		iTween.MoveTo( GameObject.Find("Levlfailmoregames").gameObject, iTween.Hash("y", 0.25, "time", 0.9f, "delay", 1.5,  "easetype", "easeOutExpo","OnComplete","Pause"));
+		iTween.FadeTo( GameObject.Find("Screen").gameObject, iTween.Hash("alpha",0.5f, "time", 0.5f, "delay", 0.01, "easetype", "easeOutQuint"));
 		StartCoroutine(waitforpause());
 	}
 
